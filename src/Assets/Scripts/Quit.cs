@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class quitGame : MonoBehaviour
+{
+    public void OnClick()
+    {
+        Application.Quit();
+    }
+}
