@@ -1,0 +1,8 @@
+// A plain stand-in for Unity's UI Text.
+namespace UnityEngine.UI;
+
+public class Text : Component
+{
+    public string text;
+    public bool enabled = true;
+}
