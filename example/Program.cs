@@ -1,4 +1,4 @@
-// The host, in the Unity player's place: builds the scene "CyberRunner" and plays it on typed commands.
+// The host in the Unity player's place: builds the scene CyberRunner and plays it on typed commands.
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -15,13 +15,11 @@ SceneManager.builders["CyberRunner"] = () =>
     var start = Make("start");
     var restart = Add<restartGame>(Make("restart")).gameObject;
     var quit = Add<quitGame>(Make("quit")).gameObject;
-    var jump = Add<AudioSource>(Make("Jump"));
-    var fail = Add<AudioSource>(Make("Fail"));
     Add<startGame>(start, "startButton", start, "startText", title, "clickSound", Add<AudioSource>(Make("Click")));
     Add<Rigidbody2D>(player, "gravityScale", 3f);
     Add<BoxCollider2D>(player);
     Add<Player>(player, "acc", 1f, "groundLayerMask", new LayerMask(1 << 8), "scoreText", score, "gameOverText", gameOver,
-        "restartButon", restart, "quitButton", quit, "jumpSound", jump, "failSound", fail);
+        "restartButon", restart, "quitButton", quit, "jumpSound", Add<AudioSource>(Make("Jump")), "failSound", Add<AudioSource>(Make("Fail")));
     var camera = Add<CameraController>(Make("Camera", 5), "player", player).gameObject;
     Add<Follow>(Add<BoxCollider2D>(Make("Destroyer", -10, tag: "Destroy"), "size", new Vector2(1, 20), "isTrigger", true).gameObject, "player", player);
     var enemy = Add<BoxCollider2D>(Make("Enemy", tag: "enemy")).gameObject;
@@ -36,8 +34,7 @@ SceneManager.LoadScene("CyberRunner", LoadSceneMode.Single);
 Run(1);
 for (string line; !Application.quit && (line = System.Console.ReadLine()) != null;)
 {
-    if (line is "start" or "restart" or "quit")
-        Object.scene.Find(o => o.name == line)?.Send(line == "restart" ? "RestarGame" : "OnClick");
+    Object.scene.Find(o => o.name == line)?.Send(line == "restart" ? "RestarGame" : "OnClick");
     if (line == "jump")
         Input.pressed = "Jump";
     Run(int.TryParse(line, out var frames) ? frames : 1);
@@ -54,7 +51,7 @@ static T Add<T>(GameObject obj, params object[] fields) where T : Component, new
 {
     var component = obj.AddComponent<T>();
     for (int i = 0; i < fields.Length; i += 2)
-        typeof(T).GetField((string)fields[i], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(component, fields[i + 1]);
+        typeof(T).GetRuntimeFields().First(f => f.Name == (string)fields[i]).SetValue(component, fields[i + 1]);
     return component;
 }
 

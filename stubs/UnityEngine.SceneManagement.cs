@@ -1,5 +1,4 @@
-// A plain stand-in for Unity's scene manager: the host registers each scene's builder.
-using System;
+// A plain stand-in for Unity's scene manager; the host registers the scenes.
 using System.Collections.Generic;
 
 namespace UnityEngine.SceneManagement;
@@ -11,7 +10,7 @@ public enum LoadSceneMode
 
 public static class SceneManager
 {
-    public static Dictionary<string, Action> builders = new();
+    public static Dictionary<string, System.Action> builders = new();
     static string pending;
 
     public static void LoadScene(string sceneName, LoadSceneMode mode) => pending = sceneName;

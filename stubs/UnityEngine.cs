@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine, which can't be had here.
+// A plain stand-in for the Unity engine.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -114,7 +114,7 @@ public class GameObject : Object
     {
         if (activeSelf)
             foreach (var behaviour in components.OfType<MonoBehaviour>())
-                behaviour.GetType().GetMethod(message, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)?.Invoke(behaviour, args);
+                behaviour.GetType().GetRuntimeMethods().FirstOrDefault(m => m.Name == message)?.Invoke(behaviour, args);
     }
 }
 
@@ -128,7 +128,7 @@ public class Component : Object
 public class Transform : Component
 {
     public Vector3 position;
-    public void Translate(Vector2 move) => position = position with { x = position.x + move.x, y = position.y + move.y };
+    public void Translate(Vector2 move) => position = new(position.x + move.x, position.y + move.y, position.z);
 }
 
 public class MonoBehaviour : Component;
@@ -181,7 +181,7 @@ public static class Physics2D
             if (floor != null)
             {
                 box.transform.position = box.transform.position with { y = floor.transform.position.y + (floor.size.y + box.size.y) / 2 };
-                body.velocity = body.velocity with { y = 0 };
+                body.velocity = new(body.velocity.x, 0);
             }
         }
         foreach (var a in boxes)
